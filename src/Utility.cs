@@ -25,8 +25,8 @@ namespace WinInstallStart
 
 
         /// <summary>
-        /// Directory.GetFiles returns names prefixed with the path exactly as passed, so the
-        /// StartsWith checks only match while the argument stays @".\conf". Matching is
+        /// Each file's own name is checked under @".\conf\", whichever separator
+        /// Directory.GetFiles puts before it (Mono returns ".\conf/name"). Matching is
         /// case-sensitive. Two files sharing a prefix add the same edition twice. A missing
         /// directory throws.
         /// </summary>
@@ -35,8 +35,9 @@ namespace WinInstallStart
             List<string> files = new List<string>(Directory.GetFiles(@".\conf"));
             List<PRODUCT_TYPE> productTypes = new List<PRODUCT_TYPE>();
 
-            foreach (string filename in files)
+            foreach (string file in files)
             {
+                string filename = @".\conf\" + Path.GetFileName(file);
                 if (filename.StartsWith(@".\conf\enterprise-server"))
                 {
                     productTypes.Add(PRODUCT_TYPE.ENTERPRISE_SERVER);
