@@ -85,9 +85,8 @@ namespace WinInstallStart.Tests
 
                 string log = Path.Combine(disc.Root, "setup.log");
                 Stopwatch waited = Stopwatch.StartNew();
-                while (!File.Exists(log) && waited.ElapsedMilliseconds < 30000)
+                while (!(File.Exists(log) && File.ReadAllText(log).Contains(editionFile)) && waited.ElapsedMilliseconds < 30000)
                     Thread.Sleep(100);
-                Thread.Sleep(200);
                 string line = File.ReadAllText(log);
                 Assert.Contains("-setupxml", line);
                 Assert.Contains(editionFile, line);
