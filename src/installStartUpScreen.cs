@@ -99,7 +99,7 @@ namespace WinInstallStart
                             currentNode = xmlutility.getSiblingNodeOnAttribute(currentLanguageNode.FirstChild.FirstChild, "index", "Advanced_server");
                             installProduct_1.Text = currentNode.Attributes.GetNamedItem("value").Value;
 
-                            installButton_1_RunCommand = "setup.exe -setupxml conf\\advanced.xml";
+                            installButton_1_RunCommand = "-setupxml conf\\advanced.xml";
                             break;
 
                         case PRODUCT_TYPE.COLSOLE_SERVER:
@@ -117,7 +117,7 @@ namespace WinInstallStart
                             currentNode = xmlutility.getSiblingNodeOnAttribute(currentLanguageNode.FirstChild.FirstChild, "index", "Console_server");
                             installProduct_1.Text = currentNode.Attributes.GetNamedItem("value").Value;
 
-                            installButton_1_RunCommand = "setup.exe -setupxml conf\\datacenter-console.xml";
+                            installButton_1_RunCommand = "-setupxml conf\\datacenter-console.xml";
                             break;
                         case PRODUCT_TYPE.ENTERPRISE_AGENT:
                             currentNode = xmlutility.getSiblingNodeOnAttribute(currentLanguageNode.FirstChild.FirstChild, "index", "InstallScreen_EE_Details");
@@ -131,7 +131,7 @@ namespace WinInstallStart
                             currentNode = xmlutility.getSiblingNodeOnAttribute(currentLanguageNode.FirstChild.FirstChild, "index", "Enterprise_agent");
                             installProduct_2.Text = currentNode.Attributes.GetNamedItem("value").Value;
 
-                            installButton_2_RunCommand = @".\setup.exe -setupxml conf\enterprise-agent.xml";
+                            installButton_2_RunCommand = @"-setupxml conf\enterprise-agent.xml";
 
                             break;
                         case PRODUCT_TYPE.ENTERPRISE_SERVER:
@@ -159,7 +159,7 @@ namespace WinInstallStart
                             currentNode = xmlutility.getSiblingNodeOnAttribute(currentLanguageNode.FirstChild.FirstChild, "index", "Hyperv_explorer");
                             installProduct_1.Text = currentNode.Attributes.GetNamedItem("value").Value;
 
-                            installButton_1_RunCommand = "setup.exe -setupxml conf\\hyperv-explorer.xml";
+                            installButton_1_RunCommand = "-setupxml conf\\hyperv-explorer.xml";
                             break;
                         case PRODUCT_TYPE.SINGLE_SERVER:
                             currentNode = xmlutility.getSiblingNodeOnAttribute(currentLanguageNode.FirstChild.FirstChild, "index", "InstallScreen_SE_Details");
@@ -172,7 +172,7 @@ namespace WinInstallStart
                             currentNode = xmlutility.getSiblingNodeOnAttribute(currentLanguageNode.FirstChild.FirstChild, "index", "Single_server");
                             installProduct_1.Text = currentNode.Attributes.GetNamedItem("value").Value;
 
-                            installButton_1_RunCommand = "setup.exe -setupxml conf\\standard.xml";
+                            installButton_1_RunCommand = "-setupxml conf\\standard.xml";
                             break;
                         // UNKNOWN, which getProductTypes returns when no edition file matched,
                         // lands here and shows the enterprise server texts and link.

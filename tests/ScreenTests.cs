@@ -67,7 +67,7 @@ namespace WinInstallStart.Tests
                 Assert.Equal("Install the enterprise server", Text(screen, "installProduct_1"));
                 Assert.Equal("Install the enterprise agent", Text(screen, "installProduct_2"));
                 Assert.Equal(@"-setupxml .\conf\enterprise-server.xml", Disc.Field<string>(screen, "installButton_1_RunCommand"));
-                Assert.Equal(@".\setup.exe -setupxml conf\enterprise-agent.xml", Disc.Field<string>(screen, "installButton_2_RunCommand"));
+                Assert.Equal(@"-setupxml conf\enterprise-agent.xml", Disc.Field<string>(screen, "installButton_2_RunCommand"));
             }
         }
 
@@ -88,7 +88,7 @@ namespace WinInstallStart.Tests
                 while (!(File.Exists(log) && File.ReadAllText(log).Contains(editionFile)) && waited.ElapsedMilliseconds < 30000)
                     Thread.Sleep(100);
                 string line = File.ReadAllText(log);
-                Assert.Contains("-setupxml", line);
+                Assert.StartsWith("-setupxml", line);
                 Assert.Contains(editionFile, line);
             }
         }
