@@ -53,7 +53,7 @@ namespace WinInstallStart
 
             catch (Exception e)
             {
-                throw new Exception(@e + "Could not open " + this.LanguageXMLFileLocation);
+                throw new Exception(e + "Could not open " + this.LanguageXMLFileLocation);
             }
 
         }
