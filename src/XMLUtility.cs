@@ -77,10 +77,10 @@ namespace WinInstallStart
             for (counter = 0; counter < languageRootNodeList.Count; counter++)
             {
                 // contains the LANGUAGE tag and the attribute name
-                XmlNode languageRootNode = languageRootNodeList[counter].Attributes.GetNamedItem("name");
+                XmlNode nameAttribute = languageRootNodeList[counter].Attributes.GetNamedItem("name");
 
                 // locate the node with the tagged
-                if (languageRootNode.InnerText == language)
+                if (nameAttribute.InnerText == language)
                 {
                     return languageRootNodeList[counter];
                 }
