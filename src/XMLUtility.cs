@@ -122,27 +122,27 @@ namespace WinInstallStart
          *  Gets the next sibling XmlNode from the passed root node  
          *  with same attribute type and attribute value
          */
-        public XmlNode getSiblingNodeOnAttribute(XmlNode t, String attrKey, String attr)
+        public XmlNode getSiblingNodeOnAttribute(XmlNode node, String attrKey, String attr)
         {
 
-            // Scans t and its following siblings. A node lacking attrKey, or without attributes at
+            // Scans node and its following siblings. A node lacking attrKey, or without attributes at
             // all such as a comment, throws. If nothing matches, the search repeats in the English
             // list. If English itself is absent, getLangageRootNode returns null and FirstChild
             // throws.
-            if (t == null)
+            if (node == null)
                 return null;
             try
             {
                 do
                 {
-                    string xmlValue = t.Attributes.GetNamedItem(attrKey).Value;
+                    string xmlValue = node.Attributes.GetNamedItem(attrKey).Value;
 
                     if (xmlValue != null && xmlValue == attr)
                     {
-                        return t;
+                        return node;
                     }
-                    t = t.NextSibling;
-                } while (t != null);
+                    node = node.NextSibling;
+                } while (node != null);
             }
             catch (Exception e)
             {
@@ -159,12 +159,12 @@ namespace WinInstallStart
         *  Gets the next sibling XmlNode from the passed root node  
         *  with same attribute type and attribute value for the default language. 
         */
-        public XmlNode getDefaultAttribute(XmlNode t, string AttrKey, string Attr)
+        public XmlNode getDefaultAttribute(XmlNode node, string attrKey, string attr)
         {
 
             // Same scan with no further fallback, so it returns null when the key is missing.
             // Errors are shown in a message box before being rethrown.
-            if (t == null)
+            if (node == null)
                 return null;
 
             try
@@ -172,13 +172,13 @@ namespace WinInstallStart
                 do
                 {
 
-                    string xmlValue = t.Attributes.GetNamedItem(AttrKey).Value;
-                    if (xmlValue != null && xmlValue == Attr)
+                    string xmlValue = node.Attributes.GetNamedItem(attrKey).Value;
+                    if (xmlValue != null && xmlValue == attr)
                     {
-                        return t;
+                        return node;
                     }
-                    t = t.NextSibling;
-                } while (t != null);
+                    node = node.NextSibling;
+                } while (node != null);
             }
             catch (Exception e)
             {
